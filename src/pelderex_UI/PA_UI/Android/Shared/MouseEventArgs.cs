@@ -1,0 +1,8 @@
+namespace Shared
+{
+    public class MouseEventArgs :System.EventArgs
+    {
+        public float X;
+        public float Y;
+    }
+}
