@@ -5,12 +5,8 @@ using Android.Graphics;
 using Android.Widget;
 using System;
 using System.Collections.Generic;
-using Android.Webkit;
 using Java.Util;
-using Android.Media;
-using Java.Lang;
 using Java.IO;
-using Android.Runtime;
 namespace Shared
 {
     internal class RootView : ViewGroup
@@ -139,7 +135,7 @@ namespace Shared
                 {
                     return;
                 }
-                ViewGroup.LayoutParams newLayoutParams = AndroidView.LayoutParameters;
+                Android.Views.ViewGroup.LayoutParams newLayoutParams = AndroidView.LayoutParameters;
                 if (value == LayoutParams.MatchParent)
                 {
                     if (newLayoutParams.Height != Parent.Height)
@@ -187,7 +183,7 @@ namespace Shared
                 {
                     return;
                 }
-                ViewGroup.LayoutParams newLayoutParams = AndroidView.LayoutParameters;
+                Android.Views.ViewGroup.LayoutParams newLayoutParams = AndroidView.LayoutParameters;
                 if (value == LayoutParams.MatchParent)
                 {
                     if (newLayoutParams.Width != Parent.Width)
