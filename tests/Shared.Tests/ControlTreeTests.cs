@@ -1,7 +1,6 @@
 using Android.App;
 using Android.Graphics.Drawables;
 using Android.Views.Animations;
-using Shared;
 using Xunit;
 
 // Application is static: the tests take turns.

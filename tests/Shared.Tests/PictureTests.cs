@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using Android.App;
 using Android.Graphics.Drawables;
-using Shared;
 using Xunit;
 
 namespace Shared.Tests

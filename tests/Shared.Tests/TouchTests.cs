@@ -3,7 +3,6 @@ using System.Threading;
 using Android.App;
 using Android.Graphics.Drawables;
 using Android.Views;
-using Shared;
 using Xunit;
 
 namespace Shared.Tests

@@ -1,6 +1,5 @@
 using Android.App;
 using Android.Widget;
-using Shared;
 using Xunit;
 
 namespace Shared.Tests
