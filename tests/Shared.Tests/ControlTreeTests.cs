@@ -90,7 +90,7 @@ namespace Shared.Tests
         {
             Application.Init(new Activity());
             ImageView slide = new ImageView { Animate = Animate.RightToLeft };
-            ImageView spin = new ImageView { Width = 100, Height = 60, Animate = Animate.Rotation };
+            ImageView spin = new ImageView { Width = 100, Height = 60, Gravity = Gravity.Center, Animate = Animate.Rotation };
             ImageView still = new ImageView();
             Assert.Null(slide.AndroidView.Animation);
             Application.MainPage.AddChild(slide);

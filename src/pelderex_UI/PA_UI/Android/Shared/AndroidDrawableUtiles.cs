@@ -58,7 +58,7 @@ namespace Shared
             {
                 return null;
             }
-            return new AndroidDrawableUtiles(new BitmapDrawable(androidBitmap), androidBitmap.Width, androidBitmap.Height);
+            return new AndroidDrawableUtiles(new BitmapDrawable(androidBitmap), androidBitmap.Height, androidBitmap.Width);
 
         }
         private static int getFitInSampleSize(int reqWidth, int reqHeight, BitmapFactory.Options options)

@@ -575,7 +575,7 @@ namespace Shared
                         AndroidView.Animation.StartNow();
                         break;
                     case Animate.Rotation:
-                        AndroidView.Animation = new Android.Views.Animations.RotateAnimation(0, 359, X + Width / 2f, Y + Height / 2f)
+                        AndroidView.Animation = new Android.Views.Animations.RotateAnimation(0, 359, Width / 2f, Height / 2f)
                         {
                             Duration = 16000,
 
