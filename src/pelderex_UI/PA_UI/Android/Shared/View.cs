@@ -79,7 +79,7 @@ namespace Shared
         private uint borderWidth = 0;
         private uint borderColor = 0xFFCCCCCC;
 
-        private static HashMap dimageCached = new HashMap();
+        private static HashMap drawableCache = new HashMap();
         /// <summary>
         /// 控件基层
         /// </summary>
@@ -642,34 +642,34 @@ namespace Shared
                 AndroidView.Background = null;
                 return null;
             }
-            string keyNmae = "";
+            string cacheKey = "";
             if (AndroidView.LayoutParameters != null)
             {
-                keyNmae = AndroidView.LayoutParameters.Width + "-" + AndroidView.LayoutParameters.Height + "-";
+                cacheKey = AndroidView.LayoutParameters.Width + "-" + AndroidView.LayoutParameters.Height + "-";
             }
-            keyNmae += androidFilePath;
+            cacheKey += androidFilePath;
 
             //判断是否有缓存
-            if (dimageCached.ContainsKey(keyNmae) && dimageCached.Get(keyNmae) != null && !keyNmae.EndsWith("RoomPicture"))
+            if (drawableCache.ContainsKey(cacheKey) && drawableCache.Get(cacheKey) != null && !cacheKey.EndsWith("RoomPicture"))
             {
-                return (Android.Graphics.Drawables.Drawable)dimageCached.Get(keyNmae);
+                return (Android.Graphics.Drawables.Drawable)drawableCache.Get(cacheKey);
             }
 
             //获取图片
-            AndroidDrawableUtiles androidBitmap = AndroidDrawableUtiles.GetAndroidDrawableUtiles(androidFilePath, Width, Height);
-            if (androidBitmap == null)
+            AndroidDrawableUtiles drawableUtiles = AndroidDrawableUtiles.GetAndroidDrawableUtiles(androidFilePath, Width, Height);
+            if (drawableUtiles == null)
             {
-                androidBitmap = AndroidDrawableUtiles.GetAndroidDrawableUtiles(androidFilePath, Width, Height);
+                drawableUtiles = AndroidDrawableUtiles.GetAndroidDrawableUtiles(androidFilePath, Width, Height);
             }
-            if (androidBitmap == null)
+            if (drawableUtiles == null)
             {
                 AndroidView.Background = null;
                 return null;
             }
             try
             {
-                dimageCached.Put(keyNmae, androidBitmap.Drawable);
-                return androidBitmap.Drawable;
+                drawableCache.Put(cacheKey, drawableUtiles.Drawable);
+                return drawableUtiles.Drawable;
             }
             catch
             {
@@ -721,9 +721,9 @@ namespace Shared
             {
                 return null;
             }
-            object b;
-            tag.TryGetValue(key, out b);
-            return b;
+            object value;
+            tag.TryGetValue(key, out value);
+            return value;
         }
 
         /// <summary>
