@@ -17,7 +17,7 @@ namespace Shared
         private DateTime dateTime;
         private int max = 100;
         private bool isCanScrolled = true;
-        private Android.Widget.ImageView btnBackgroundColor, btnProgressColor, btnThum;
+        private Android.Widget.ImageView btnBackgroundColor, btnProgressColor, btnThumb;
         private uint progressColor = 0x99000099;
         private uint backgroundColor = 0xffffffff;
         public event EventHandler<int> ProgressChanged;
@@ -51,11 +51,11 @@ namespace Shared
             btnProgressColor = new Android.Widget.ImageView(Application.Activity);
             verticalSeekBarAndroidFrameLayout.AddView(btnProgressColor, new Android.Widget.FrameLayout.LayoutParams(DensityUtil.Dip2Px(1f), 0, GravityFlags.CenterHorizontal));
             //Thumb条
-            btnThum = new Android.Widget.ImageView(Application.Activity);
-            verticalSeekBarAndroidFrameLayout.AddView(btnThum, new Android.Widget.FrameLayout.LayoutParams(DensityUtil.Dip2Px(24f), DensityUtil.Dip2Px(24f), GravityFlags.CenterHorizontal));
+            btnThumb = new Android.Widget.ImageView(Application.Activity);
+            verticalSeekBarAndroidFrameLayout.AddView(btnThumb, new Android.Widget.FrameLayout.LayoutParams(DensityUtil.Dip2Px(24f), DensityUtil.Dip2Px(24f), GravityFlags.CenterHorizontal));
 
         }
-        int beforValue;
+        int beforeValue;
         /// <summary>
         /// 触摸事件
         /// </summary>
@@ -67,15 +67,15 @@ namespace Shared
             {
                 case MotionEventActions.Down:
                     dateTime = DateTime.Now;
-                    setButtonLoaction((int)e.GetY());
+                    setButtonLocation((int)e.GetY());
                     break;
                 case MotionEventActions.Move:
-                    setButtonLoaction((int)e.GetY());
+                    setButtonLocation((int)e.GetY());
                     break;
                 case MotionEventActions.Up:
                 case MotionEventActions.Cancel:
                     dateTime = DateTime.MinValue;
-                    setButtonLoaction((int)e.GetY());
+                    setButtonLocation((int)e.GetY());
                     break;
             }
             return base.TouchEvent(e);
@@ -95,8 +95,6 @@ namespace Shared
                 btnBackgroundColor.LayoutParameters = layoutParams;
             }
         }
-        #region  属性
-
         #region  属性
 
         /// <summary>
@@ -135,7 +133,7 @@ namespace Shared
         {
             get
             {
-                return AndroidView.Height - btnThum.Height;
+                return AndroidView.Height - btnThumb.Height;
             }
         }
         /// <summary>
@@ -145,7 +143,7 @@ namespace Shared
         {
             get
             {
-                return Max * (validHeight - btnThum.Top) / validHeight;
+                return Max * (validHeight - btnThumb.Top) / validHeight;
             }
             set
             {
@@ -164,9 +162,9 @@ namespace Shared
                     progress = Max;
                 }
 
-                Android.Widget.FrameLayout.LayoutParams layoutParams = btnThum.LayoutParameters as Android.Widget.FrameLayout.LayoutParams;
+                Android.Widget.FrameLayout.LayoutParams layoutParams = btnThumb.LayoutParameters as Android.Widget.FrameLayout.LayoutParams;
                 layoutParams.TopMargin = (int)(1f * (Max - progress) / Max * validHeight);
-                btnThum.LayoutParameters = layoutParams;
+                btnThumb.LayoutParameters = layoutParams;
 
 
 
@@ -257,10 +255,9 @@ namespace Shared
                 var b = (byte)(thumbColor % 256);
                 var a = (byte)(thumbColor / 256 / 256 / 256 % 256);
                 gd.SetColor(Color.Argb(a, r, g, b).ToArgb());
-                btnThum.Background = gd;
+                btnThumb.Background = gd;
             }
         }
-        #endregion
         #endregion
         #region  方法
 
@@ -268,7 +265,7 @@ namespace Shared
         /// 设置按钮位置
         /// </summary>
         /// <param name="y"></param>
-        private void setButtonLoaction(int y)
+        private void setButtonLocation(int y)
         {
             if (!IsCanScrolled)
             {
@@ -284,9 +281,9 @@ namespace Shared
                 y = validHeight;
             }
 
-            Android.Widget.FrameLayout.LayoutParams layoutParams = btnThum.LayoutParameters as Android.Widget.FrameLayout.LayoutParams;
+            Android.Widget.FrameLayout.LayoutParams layoutParams = btnThumb.LayoutParameters as Android.Widget.FrameLayout.LayoutParams;
             layoutParams.TopMargin = y;
-            btnThum.LayoutParameters = layoutParams;
+            btnThumb.LayoutParameters = layoutParams;
 
 
             Android.Widget.FrameLayout.LayoutParams layoutParams2 = btnProgressColor.LayoutParameters as Android.Widget.FrameLayout.LayoutParams;
@@ -297,11 +294,11 @@ namespace Shared
 
             if (dateTime == DateTime.MinValue)
             {
-                if (ProgressChanged != null && beforValue != Progress)
+                if (ProgressChanged != null && beforeValue != Progress)
                 {
                     dateTime = DateTime.Now;
                     delayDateTime = DateTime.Now;
-                    ProgressChanged(this, beforValue = Progress);
+                    ProgressChanged(this, beforeValue = Progress);
 
                 }
             }
@@ -311,9 +308,9 @@ namespace Shared
                 {
                     dateTime = DateTime.Now;
                     delayDateTime = DateTime.Now;
-                    if (ProgressChanged != null && beforValue != Progress)
+                    if (ProgressChanged != null && beforeValue != Progress)
                     {
-                        ProgressChanged(this, beforValue = Progress);
+                        ProgressChanged(this, beforeValue = Progress);
                     }
                 }
 
@@ -374,12 +371,12 @@ namespace Shared
 
 
             }
-            private void requestParentDisallowInterceptTouchEvent(bool b)
+            private void requestParentDisallowInterceptTouchEvent(bool disallowIntercept)
             {
                 IViewParent pa = this.Parent;
                 while (pa != null)
                 {
-                    pa.RequestDisallowInterceptTouchEvent(b);
+                    pa.RequestDisallowInterceptTouchEvent(disallowIntercept);
                     pa = pa.Parent;
                 }
             }
