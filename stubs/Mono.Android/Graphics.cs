@@ -1,7 +1,6 @@
 // A stand-in for Android's API (Mono.Android), which cannot be had here: colours, drawables, and bitmaps that are
 // really decoded from their files (through StbImageSharp) to the size Android gives them.
 using System;
-using Android.Graphics;
 using Java.IO;
 using StbImageSharp;
 

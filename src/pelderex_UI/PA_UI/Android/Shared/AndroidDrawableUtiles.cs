@@ -68,8 +68,8 @@ namespace Shared
 
             if (options.OutWidth > reqWidth || options.OutHeight > reqHeight)
             {
-                int widthRatio = (int)Math.Round((double)options.OutWidth / (double)reqWidth);
-                int heightRatio = (int)Math.Round((double)options.OutHeight / (double)reqHeight);
+                int widthRatio = (int)Math.Round((double)options.OutWidth / reqWidth);
+                int heightRatio = (int)Math.Round((double)options.OutHeight / reqHeight);
                 inSampleSize = Math.Min(widthRatio, heightRatio);
             }
 
